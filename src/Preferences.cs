@@ -55,9 +55,8 @@ public class Preferences : MonoBehaviour {
 		_feverType = PlayerPrefs.GetInt("FeverType", 0);
 		_sound = PlayerPrefs.GetInt("Sound", 0);
 		_vibration = PlayerPrefs.GetInt("Vibration", 0);
-		// No default is given here, so a fresh install reads 0 unlocked; the field's own 1 is
-		// overwritten.
-		_unlockPlayer = PlayerPrefs.GetInt("UnlockPlayer");
+		// The first character is always unlocked, so a fresh install reads 1.
+		_unlockPlayer = PlayerPrefs.GetInt("UnlockPlayer", 1);
 		_adds = PlayerPrefs.GetInt ("Adds",0);
 	}
 

@@ -11,9 +11,8 @@ public class ResetPlayer : MonoBehaviour {
 	void OnTriggerStay(Collider other)
 	{
 		
-		// && binds tighter than ||, so "Building" ends the boost even when doIt is false and only
-		// "Optional" needs doIt.
-		if(other.tag == "Building" || other.tag == "Optional" && doIt){
+		// Either kind of building ends the boost, but only once the Perfect marker has set doIt.
+		if((other.tag == "Building" || other.tag == "Optional") && doIt){
 			player.SetNormal();
 			doIt = false;
 		}

@@ -20,10 +20,13 @@ namespace BayatGames.SaveGameFree.Examples
             }
             lockValue = SaveGame.Load(playerName, lockValue);
             
-            // Every button is shown unlocked regardless of the loaded lockValue.
-            gameObject.transform.GetChild(0).gameObject.SetActive(false);
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
-            gameObject.GetComponent<Button>().enabled = true;
+            // Only an unlocked character's button is shown unlocked; the others stay locked.
+            if (lockValue == 1)
+            {
+                gameObject.transform.GetChild(0).gameObject.SetActive(false);
+                gameObject.transform.GetChild(1).gameObject.SetActive(true);
+                gameObject.GetComponent<Button>().enabled = true;
+            }
             
           
 
