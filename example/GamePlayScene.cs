@@ -247,7 +247,7 @@ public static class GamePlayScene
             }
             else Make("Other", root.transform);
             Letter(root.transform, half * 0.3f);
-            if (i % 4 == 3)
+            if (i % 3 == 2)
             {
                 Transform group = Make("AllFever", root.transform).transform;
                 for (int k = 0; k < 5; k++) Letter(group, 2 - half + 3 * k);

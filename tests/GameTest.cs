@@ -70,14 +70,16 @@ public abstract class GameTest
 
     /// <summary>
     /// Runs to the end of the roof under the player and, as it touches the Perfect marker, hops
-    /// toward the next roof (the first hop also starts the run). Answers the lane aimed at.
+    /// toward the next roof (the first hop also starts the run). Answers the lane aimed at. It stops
+    /// short when the player takes an arrow, since no hop is made then.
     /// </summary>
     protected static int Hop(bool swipe = false)
     {
         var roofs = GamePlayScene.RoofsAhead(Z - 0.5f);
         var current = roofs.Find(r => r.lane == Lane && r.start < Z + 0.5f);
         var next = roofs.Find(r => r.start > current.end && Math.Abs(r.lane - current.lane) == 5);
-        Assert.True(RunUntil(() => !Player || Z - 0.5f > current.end, 10));
+        Assert.True(RunUntil(() => !Player || Player.arrowBoost || Z - 0.5f > current.end, 10));
+        if (!Player || Player.arrowBoost) return next.lane;
         if (swipe)
         {
             Host.HoldTouch(new Vector2(500, 900), TouchPhase.Began);
