@@ -38,9 +38,10 @@ public class RunTests : GameTest
         Assert.True(RunUntil(() => first.transform.position.z > farthest, 30));
         Assert.Equal(0.009f, tile.transform.localScale.y, 3);
         Assert.True(tile.GetComponent<BoxCollider>().enabled);
-        Wait(20);
+        Wait(40);
         Assert.True(basePart.position.z > baseZ);
-        var lanes = generator.workingParts.OrderBy(p => p.transform.position.z).Select(p => (int)p.transform.position.x).ToList();
+        var lanes = Player.leftRightNumbers;
+        Assert.True(lanes.Count > 30);
         for (int i = 1; i < lanes.Count; i++) Assert.Equal(5, Math.Abs(lanes[i] - lanes[i - 1]));
     }
 
