@@ -1,7 +1,8 @@
 // The start: registers the GamePlay scene, loads it, and runs it on typed commands, one a line:
 // left, right, up, down, space (that key held for one frame), swipe left|right|up|down (one touch
 // swipe), click NAME (the named button), wait SECONDS (that much game time at 30 frames a second),
-// quit. After each command it prints the HUD texts that changed and a line for the screen.
+// quit. After each command it prints the HUD texts that changed, a line for the screen and the
+// buttons that can be clicked.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -82,7 +83,11 @@ static class Program
         string roofs = "";
         foreach ((int lane, float start, float end) in GamePlayScene.RoofsAhead(p.z))
             if (roofs.Length < 60) roofs += " " + lane + "@" + start.ToString("0.0") + ".." + end.ToString("0.0");
+        List<string> buttons = new List<string>();
+        foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>())
+            if (button.enabled) buttons.Add(button.name);
         Console.WriteLine("  [screen] " + state + ": lane " + Math.Round(p.x) + ", z " + p.z.ToString("0.0") + ", height " + p.y.ToString("0.00")
             + ", speed " + (player ? player.speed : 0).ToString("0.0") + " | roofs ahead:" + roofs);
+        Console.WriteLine("  [buttons] " + string.Join(", ", buttons) + (AudioListener.pause ? " (sound off)" : ""));
     }
 }

@@ -66,7 +66,7 @@ namespace UnityEngine
             set { dataFolder = value; PlayerPrefs.values = null; }
         }
 
-        static string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "runner-save");
+        static string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "runner-save");
     }
 
     public static class PlayerPrefs
