@@ -5,17 +5,6 @@ using Xunit;
 
 public class BoostTests : GameTest
 {
-    /// <summary>
-    /// A saved game whose level is far longer than usual, so a run can go on for a while.
-    /// </summary>
-    static void LongLevel()
-    {
-        Preferences.Instance.SaveValue = 1;
-        Preferences.Instance.CurrentSpeed = 15;
-        Preferences.Instance.EdgValue = 1.5f;
-        Preferences.Instance.CoverDistance = 5000;
-    }
-
     [Fact]
     public void FiveLettersInOrderStartTheFeverBoostForFifteenSeconds()
     {

@@ -36,6 +36,17 @@ public abstract class GameTest
         Application.persistentDataPath = Application.persistentDataPath;
     }
 
+    /// <summary>
+    /// A saved game whose level is far longer than usual, so a run can go on for a while.
+    /// </summary>
+    protected static void LongLevel()
+    {
+        Preferences.Instance.SaveValue = 1;
+        Preferences.Instance.CurrentSpeed = 15;
+        Preferences.Instance.EdgValue = 1.5f;
+        Preferences.Instance.CoverDistance = 5000;
+    }
+
     protected static void Load()
     {
         SceneManager.LoadScene("GamePlay");

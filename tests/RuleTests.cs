@@ -46,10 +46,7 @@ public class RuleTests : GameTest
     public void OneByOneTheNextLetterShowsAhead()
     {
         Preferences.Instance.FeverType = 1;
-        Preferences.Instance.SaveValue = 1;
-        Preferences.Instance.CurrentSpeed = 15;
-        Preferences.Instance.EdgValue = 1.5f;
-        Preferences.Instance.CoverDistance = 5000;
+        LongLevel();
         Load();
         BoostManager boost = Find<BoostManager>();
         for (int hops = 0; hops < 30 && !boost.feverLetters[0].activeSelf; hops++) Hop();
