@@ -12,7 +12,7 @@ using Xunit;
 /// Each test starts as a fresh install, with its save folder in a temporary one, and drives the
 /// GamePlay scene that the example builds, by frames, keys, touches and clicks.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
     protected readonly StringWriter log = new StringWriter();
 
@@ -25,6 +25,11 @@ public abstract class GameTest
         UnityEngine.Random.InitState(7);
         Console.SetOut(log);
         Host.RegisterScene("GamePlay", GamePlayScene.Build);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(Application.persistentDataPath, true);
     }
 
     /// <summary>
@@ -82,9 +87,10 @@ public abstract class GameTest
     /// <summary>
     /// Runs to the end of the roof under the player and, as it touches the Perfect marker, hops
     /// toward the next roof (the first hop also starts the run). Answers the lane aimed at. It stops
-    /// short when the player takes an arrow, since no hop is made then.
+    /// short when the player takes an arrow, since no hop is made then. A swipe may be sideways or
+    /// up (right) and down (left).
     /// </summary>
-    protected static int Hop(bool swipe = false)
+    protected static int Hop(bool swipe = false, bool upOrDown = false)
     {
         var roofs = GamePlayScene.RoofsAhead(Z - 0.5f);
         var current = roofs.Find(r => r.lane == Lane && r.start < Z + 0.5f);
@@ -95,7 +101,8 @@ public abstract class GameTest
         {
             Host.HoldTouch(new Vector2(500, 900), TouchPhase.Began);
             Host.Step(GamePlayScene.FrameTime);
-            Host.HoldTouch(new Vector2(next.lane > Lane ? 700 : 300, 900), TouchPhase.Moved);
+            float side = next.lane > Lane ? 1 : -1;
+            Host.HoldTouch(upOrDown ? new Vector2(580, 900 + 300 * side) : new Vector2(500 + 200 * side, 900), TouchPhase.Moved);
             Host.Step(GamePlayScene.FrameTime);
         }
         else Press(next.lane > Lane ? KeyCode.RightArrow : KeyCode.LeftArrow);

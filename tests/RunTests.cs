@@ -13,6 +13,7 @@ public class RunTests : GameTest
         Load();
         Assert.Equal(Hop(), Lane);
         Assert.Equal(Hop(swipe: true), Lane);
+        Assert.Equal(Hop(swipe: true, upOrDown: true), Lane);
         float distance = float.Parse(Player.txtDistance.text);
         Wait(0.3f);
         Assert.True(float.Parse(Player.txtDistance.text) > distance);
