@@ -66,7 +66,7 @@ namespace UnityEngine
         {
             List<T> found = new List<T>();
             foreach (GameObject go in Host.objects.ToArray())
-                if (go.inScene && go && go.activeInHierarchy)
+                if (go && go.activeInHierarchy)
                     foreach (Component c in go.components)
                         if (c is T t) found.Add(t);
             return found.ToArray();
@@ -137,7 +137,7 @@ namespace UnityEngine
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return Host.objects.FindAll(go => go.inScene && go && go.activeInHierarchy && go.tag == tag).ToArray();
+            return Host.objects.FindAll(go => go && go.activeInHierarchy && go.tag == tag).ToArray();
         }
     }
 

@@ -16,15 +16,18 @@ namespace UnityEngine
         public Vector3 center;
         public Vector3 size = Vector3.one;
 
-        internal Vector3 Min { get { return World(-0.5f); } }
-        internal Vector3 Max { get { return World(0.5f); } }
+        internal Vector3 Min { get { return WorldCenter - HalfSize; } }
+        internal Vector3 Max { get { return WorldCenter + HalfSize; } }
 
-        Vector3 World(float side)
+        Vector3 WorldCenter { get { return transform.position + Vector3.Scale(transform.lossyScale, center); } }
+
+        Vector3 HalfSize
         {
-            Vector3 scale = transform.lossyScale;
-            Vector3 c = transform.position + Vector3.Scale(scale, center);
-            Vector3 half = Vector3.Scale(scale, size) * side;
-            return new Vector3(c.x + Math.Abs(half.x) * Math.Sign(side), c.y + Math.Abs(half.y) * Math.Sign(side), c.z + Math.Abs(half.z) * Math.Sign(side));
+            get
+            {
+                Vector3 scaled = Vector3.Scale(transform.lossyScale, size);
+                return new Vector3(Math.Abs(scaled.x), Math.Abs(scaled.y), Math.Abs(scaled.z)) * 0.5f;
+            }
         }
     }
 
@@ -58,7 +61,7 @@ namespace UnityEngine
             List<Rigidbody> bodies = new List<Rigidbody>();
             foreach (GameObject go in Host.objects.ToArray())
             {
-                if (!go || !go.inScene || !go.activeInHierarchy) continue;
+                if (!go || !go.activeInHierarchy) continue;
                 foreach (Component c in go.components)
                 {
                     if (c is BoxCollider box && box.enabled) colliders.Add(box);
