@@ -180,7 +180,8 @@ public class MyPlayer : MonoBehaviour
 
 		if (Input.touchCount == 1)
 		{
-			if (m_IsSwiping)
+			// A new touch always starts its own swipe, even when the last one returned early.
+			if (m_IsSwiping && Input.GetTouch(0).phase != TouchPhase.Began)
 			{
 
 				Vector2 diff = Input.GetTouch(0).position - m_StartingTouch;
