@@ -98,7 +98,7 @@ public class EnviGenerator : MonoBehaviour
             newValue = zAxis + pPosition.z + tempList[randomNumberPart].GetComponent<EnvironmentPart>().partNumber;
         }
         generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgValue));
-        newPart = Instantiate(instantiatePart, generatePosition, new Quaternion(0, 0, 0, 0));
+        newPart = Instantiate(instantiatePart, generatePosition, Quaternion.identity);
         workingParts.Add(newPart);
         CommonObjects(newPart);
         // The player is told each new lane in order.
@@ -223,7 +223,7 @@ public class EnviGenerator : MonoBehaviour
         {
             sideObject = true;
             // Placed in the opposite outer lane, at the same z as the current piece.
-            GameObject newInstance = Instantiate(sidePart, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), new Quaternion(0, 0, 0, 0));
+            GameObject newInstance = Instantiate(sidePart, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             sideBuilding = newInstance;
             // Asks the next Generate to add one optional building too.
@@ -232,7 +232,7 @@ public class EnviGenerator : MonoBehaviour
         else if (xAxis == -5)
         {
             sideObject = true;
-            GameObject newInstance = Instantiate(sidePart, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), new Quaternion(0, 0, 0, 0));
+            GameObject newInstance = Instantiate(sidePart, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             sideBuilding = newInstance;
             optionalCount = 1;
@@ -277,7 +277,7 @@ public class EnviGenerator : MonoBehaviour
             return;
         else if (xAxis == -5)
         {
-            GameObject newInstance = Instantiate(building, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), new Quaternion(0, 0, 0, 0));
+            GameObject newInstance = Instantiate(building, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             optionalBuilding = newInstance;
             newInstance.transform.GetChild(0).tag = "Optional";
@@ -285,7 +285,7 @@ public class EnviGenerator : MonoBehaviour
         }
         else if (xAxis == 5)
         {
-            GameObject newInstance = Instantiate(building, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), new Quaternion(0, 0, 0, 0));
+            GameObject newInstance = Instantiate(building, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             optionalBuilding = newInstance;
             newInstance.transform.GetChild(0).tag = "Optional";

@@ -128,7 +128,7 @@ public class MyPlayer : MonoBehaviour
 			}
 
 			transform.position = new Vector3(xAxis, transform.position.y, transform.position.z);
-			gameObject.transform.rotation = new Quaternion(0, 0, 0, 0);
+			gameObject.transform.rotation = Quaternion.identity;
 
 		}
 
@@ -527,7 +527,7 @@ public class MyPlayer : MonoBehaviour
 		deadBody.transform.parent = gameObject.transform;
 		deadBody.transform.SetSiblingIndex(0);
 		deadBody.transform.position = tempPosition.position;
-		deadBody.transform.rotation = new Quaternion(0,0,0,0);
+		deadBody.transform.rotation = Quaternion.identity;
 		canMove = false;
 		roate = true;
 		dead = false;

@@ -27,7 +27,7 @@ public class Preferences : MonoBehaviour {
 	{
 		get
 		{
-			if (_instance == null)
+			if (ReferenceEquals(_instance, null))
 			{
 				_instance = new Preferences();
 			}

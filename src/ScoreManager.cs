@@ -11,7 +11,7 @@ public class ScoreManager : MonoBehaviour
 	public MyPlayer myPlayer;
 	public GameObject addIcon;
 	public Transform iconPosition;
-	int count;
+	int count = 1;
 	public GameObject fever;
 	public Image fillImage;
 	public GameObject btnWatchVideo;
