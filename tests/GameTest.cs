@@ -78,6 +78,12 @@ public abstract class GameTest : IDisposable
         Host.Step(GamePlayScene.FrameTime);
     }
 
+    protected static void Touch(Vector2 position, TouchPhase phase)
+    {
+        Host.HoldTouch(position, phase);
+        Host.Step(GamePlayScene.FrameTime);
+    }
+
     protected static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0; t < seconds && !done(); t += GamePlayScene.FrameTime) Host.Step(GamePlayScene.FrameTime);
@@ -99,11 +105,9 @@ public abstract class GameTest : IDisposable
         if (!Player || Player.arrowBoost) return next.lane;
         if (swipe)
         {
-            Host.HoldTouch(new Vector2(500, 900), TouchPhase.Began);
-            Host.Step(GamePlayScene.FrameTime);
+            Touch(new Vector2(500, 900), TouchPhase.Began);
             float side = next.lane > Lane ? 1 : -1;
-            Host.HoldTouch(upOrDown ? new Vector2(580, 900 + 300 * side) : new Vector2(500 + 200 * side, 900), TouchPhase.Moved);
-            Host.Step(GamePlayScene.FrameTime);
+            Touch(upOrDown ? new Vector2(580, 900 + 300 * side) : new Vector2(500 + 200 * side, 900), TouchPhase.Moved);
         }
         else Press(next.lane > Lane ? KeyCode.RightArrow : KeyCode.LeftArrow);
         Wait(0.2f);

@@ -17,11 +17,11 @@ public class RunTests : GameTest
         // A straight vertical swipe hops nowhere, and a tap after it is no swipe (toward the centre).
         int before = Lane;
         float toCentre = before > 0 ? -200 : 200;
-        Touch(500, 900, TouchPhase.Began);
-        Touch(500, 1200, TouchPhase.Moved);
-        Touch(500, 1200, TouchPhase.Ended);
-        Touch(500 + toCentre, 900, TouchPhase.Began);
-        Touch(500 + toCentre, 900, TouchPhase.Ended);
+        Touch(new Vector2(500, 900), TouchPhase.Began);
+        Touch(new Vector2(500, 1200), TouchPhase.Moved);
+        Touch(new Vector2(500, 1200), TouchPhase.Ended);
+        Touch(new Vector2(500 + toCentre, 900), TouchPhase.Began);
+        Touch(new Vector2(500 + toCentre, 900), TouchPhase.Ended);
         Wait(0.3f);
         Assert.Equal(before, Lane);
         float distance = float.Parse(Player.txtDistance.text);
@@ -34,12 +34,6 @@ public class RunTests : GameTest
         Press(lane > 0 ? KeyCode.RightArrow : KeyCode.LeftArrow);
         Wait(0.2f);
         Assert.Equal(lane, Lane);
-    }
-
-    static void Touch(float x, float y, TouchPhase phase)
-    {
-        Host.HoldTouch(new Vector2(x, y), phase);
-        Host.Step(GamePlayScene.FrameTime);
     }
 
     [Fact]
