@@ -102,7 +102,7 @@ public class EnviGenerator : MonoBehaviour
         workingParts.Add(newPart);
         CommonObjects(newPart);
         // The player is told each new lane in order.
-        player.AdLeftRighValuesToLis((int)newPart.transform.position.x);
+        player.AddLeftRightValueToList((int)newPart.transform.position.x);
         newPart.transform.parent = gameObject.transform;
         pPosition = newPart.transform.position;
         if (first)
@@ -162,7 +162,7 @@ public class EnviGenerator : MonoBehaviour
             newValue = zAxis + pPosition.z + workingParts[count].GetComponent<EnvironmentPart>().partNumber;
             generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgValue));
             workingParts[count].transform.position = generatePosition;
-            player.AdLeftRighValuesToLis((int)workingParts[count].gameObject.transform.position.x);
+            player.AddLeftRightValueToList((int)workingParts[count].gameObject.transform.position.x);
             pPosition = workingParts[count].transform.position;
             zAxis = workingParts[count].GetComponent<EnvironmentPart>().partNumber;
             pXAxis = xAxis;

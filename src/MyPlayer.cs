@@ -20,7 +20,7 @@ public class MyPlayer : MonoBehaviour
 	public LevelManager levelManager;
 	public BoostManager boostManager;
 	public float rotationSpeed = 100f;
-	float leftrightMoveSpeed = 0.13f;
+	float leftRightMoveSpeed = 0.13f;
 	public GameManager GM;
 	public bool addValue;
 	bool canMove;
@@ -70,7 +70,7 @@ public class MyPlayer : MonoBehaviour
 		distanceFillImage.fillAmount = distanceFillAmount;
 		// The shown number adds distance kept from earlier runs, so 30 travelled after 120 covered
 		// shows 150.
-		txtDistance.text = Mathf.RoundToInt(distanceTravelled + coveredDistance).ToString() + "";
+		txtDistance.text = Mathf.RoundToInt(distanceTravelled + coveredDistance).ToString();
 		playerNo = Preferences.Instance.Player;
 	}
 
@@ -87,7 +87,7 @@ public class MyPlayer : MonoBehaviour
 		rotationSpeed = 500f;
 		addValue = true;
 		lastPosition = transform.position;
-		GameObject flag1 = Instantiate(flag,new Vector3 (0,26.5f,Preferences.Instance.CoverDistance+transform.position.z),Quaternion.identity);
+		Instantiate(flag,new Vector3 (0,26.5f,Preferences.Instance.CoverDistance+transform.position.z),Quaternion.identity);
 	}
 
 	// Update is called once per frame
@@ -100,7 +100,7 @@ public class MyPlayer : MonoBehaviour
 			lastPosition = transform.position;
 			distanceFillAmount = distanceTravelled / currentDistance;
 			distanceFillImage.fillAmount = distanceFillAmount;
-			txtDistance.text = Mathf.RoundToInt(distanceTravelled+coveredDistance).ToString() + "";
+			txtDistance.text = Mathf.RoundToInt(distanceTravelled+coveredDistance).ToString();
 			// The rounded distance can stay on a multiple of 200 for several frames, so this call
 			// can happen more than once at each mark.
 			if(Mathf.RoundToInt(distanceTravelled + coveredDistance) % 200 == 0 ){
@@ -159,7 +159,7 @@ public class MyPlayer : MonoBehaviour
 					
 					return;
 				}
-				MoverRight();
+				MoveRight();
 			}
 		}
 
@@ -220,7 +220,7 @@ public class MyPlayer : MonoBehaviour
 							if(dead || transform.position.x > 0.4f || arrowBoost){
 								return;
 							}
-							MoverRight();
+							MoveRight();
 						}
 					}
 					else
@@ -247,7 +247,7 @@ public class MyPlayer : MonoBehaviour
 							if(dead || transform.position.x > 0.4f || arrowBoost){
 								return;
 							}
-							MoverRight();
+							MoveRight();
 						}
 					}
 
@@ -269,13 +269,13 @@ public class MyPlayer : MonoBehaviour
 		}
 	}
 
-	public void AdLeftRighValuesToLis(int number){
+	public void AddLeftRightValueToList(int number){
 		leftRightNumbers.Add (number);
 	}
 
    
 
-	void MoverRight()
+	void MoveRight()
 	{
 		if (!canMove)
 		{
@@ -284,7 +284,7 @@ public class MyPlayer : MonoBehaviour
 			rb.useGravity = false;
 			// Gravity stays off during the tween; xAxis moves by one lane only when it ends, so
 			// the lane lock in Update then holds the new lane.
-			gameObject.transform.DOMoveX(transform.position.x + leftRightDistance, leftrightMoveSpeed).OnComplete(() => {
+			gameObject.transform.DOMoveX(transform.position.x + leftRightDistance, leftRightMoveSpeed).OnComplete(() => {
 				scoreManager.AnimatePerfectIcon(getPerfect);
 				CommonForBothLeftRight();
 				canMove = false;
@@ -307,7 +307,7 @@ public class MyPlayer : MonoBehaviour
 
 			canMove = true;
 			rb.useGravity = false;
-			gameObject.transform.DOMoveX(transform.position.x - leftRightDistance, leftrightMoveSpeed).OnComplete(() => {
+			gameObject.transform.DOMoveX(transform.position.x - leftRightDistance, leftRightMoveSpeed).OnComplete(() => {
 				scoreManager.AnimatePerfectIcon(getPerfect);
 				CommonForBothLeftRight();
 				canMove = false;
@@ -429,7 +429,7 @@ public class MyPlayer : MonoBehaviour
 			break;
 
 			case "Flag":
-				levelManager.LevelComplete(((int)distanceTravelled + coveredDistance));
+				levelManager.LevelComplete((int)distanceTravelled + coveredDistance);
 				// The player is destroyed on reaching the flag, so nothing after this runs for it.
 				Destroy(gameObject);
 				break;
@@ -459,7 +459,7 @@ public class MyPlayer : MonoBehaviour
 						{
 							if (leftRightNumbers[stepCount] < leftRightNumbers[stepCount + 1])
 							{
-								MoverRight();
+								MoveRight();
 								GM.AnimateRight();
 							}
 							else
@@ -507,7 +507,7 @@ public class MyPlayer : MonoBehaviour
 		deadBody.SetActive(true);
 		gameObject.transform.GetChild(2).gameObject.SetActive(false);
 		deadBody.transform.parent = null;
-		scoreManager.CompareHighesDistance(((int)distanceTravelled + coveredDistance));
+		scoreManager.CompareHighesDistance((int)distanceTravelled + coveredDistance);
 		// The carried distance is cleared on death, so a later run starts its count again from 0.
 		Preferences.Instance.CurrentDistance = 0;
 		canMove = false;
