@@ -507,7 +507,7 @@ public class MyPlayer : MonoBehaviour
 		deadBody.SetActive(true);
 		gameObject.transform.GetChild(2).gameObject.SetActive(false);
 		deadBody.transform.parent = null;
-		scoreManager.CompareHighesDistance((int)distanceTravelled + coveredDistance);
+		scoreManager.CompareHighestDistance((int)distanceTravelled + coveredDistance);
 		// The carried distance is cleared on death, so a later run starts its count again from 0.
 		Preferences.Instance.CurrentDistance = 0;
 		canMove = false;

@@ -32,15 +32,15 @@ public class ScoreManager : MonoBehaviour
 	/// Perfect hops in a row give growing points: 2, 3, 4 and so on, because a non-perfect hop sets
 	/// count back to 1.
 	/// </summary>
-	public void AnimatePerfectIcon(bool adValue)
+	public void AnimatePerfectIcon(bool perfect)
 	{
-		if (adValue)
+		if (perfect)
 		{
 			count++;
 			Preferences.Instance.Score += count;
 			txtScore.text = Preferences.Instance.Score.ToString();
 			addIcon.gameObject.SetActive(true);
-			addIcon.gameObject.GetComponent<Text>().text = ("X" + count).ToString();
+			addIcon.gameObject.GetComponent<Text>().text = "X" + count;
 			// A zero-length scale to 1 resets the icon size before it shrinks to 0.5 and hides.
 			addIcon.gameObject.transform.DOScale(1f, 0f).OnComplete(() =>
 		   {
@@ -62,7 +62,7 @@ public class ScoreManager : MonoBehaviour
 		txtScore.text = Preferences.Instance.Score.ToString();
 	}
 
-	public void CompareHighesDistance(int coverDistance)
+	public void CompareHighestDistance(int coverDistance)
 	{
 		// The game over screen shows one second after death.
 		Invoke("ActiveScreen",1f);

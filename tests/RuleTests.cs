@@ -75,13 +75,13 @@ public class RuleTests : GameTest
         ScoreManager score = Find<ScoreManager>();
         Find<ZalrefenSdk>().rewardedLoaded = false;
         Preferences.Instance.HighDistance = 100;
-        score.CompareHighesDistance(50);
+        score.CompareHighestDistance(50);
         Assert.Equal("BEST : 100", score.txtNewRecord.text);
         Assert.Equal(100, Preferences.Instance.HighDistance);
         Wait(1.1f);
         Assert.True(score.gameOver.activeSelf && score.retryImage.activeSelf);
         Assert.False(score.btnWatchVideo.activeSelf);
-        score.CompareHighesDistance(150);
+        score.CompareHighestDistance(150);
         Assert.Equal("NEW RECORD", score.txtNewRecord.text);
         Assert.Equal(150, Preferences.Instance.HighDistance);
     }
