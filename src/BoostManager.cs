@@ -46,7 +46,7 @@ public class BoostManager : MonoBehaviour
         if (name == lettersPosition[letterCount].name)
         {
            GameObject currentLetter= Instantiate(lettersPrefab[letterCount], instPos.transform.position, Quaternion.identity);
-            tempLetters.Add(currentLetter.gameObject);
+            tempLetters.Add(currentLetter);
             currentLetter.transform.parent = instPos.transform;
 
             currentLetter.transform.DOMove(lettersPosition[letterCount].transform.position, 1.5f);
@@ -97,7 +97,7 @@ public class BoostManager : MonoBehaviour
         count = 0;
     }
  
-    public void GetCombileFever(GameObject allFeverParent)
+    public void GetCombineFever(GameObject allFeverParent)
     {
         // Only the first five children are ever collected; later calls leave the list unchanged.
         if (combileFever.Count >= 5)
@@ -175,11 +175,11 @@ public class BoostManager : MonoBehaviour
         if (distance >= 70 && distance <= 75)
         {
             CancelInvoke("CalculatFeverDistance");
-            ActivatFever();
+            ActivateFever();
         }
     }
 
-    void ActivatFever()
+    void ActivateFever()
     {
         feverLetters[count].gameObject.SetActive(true);
         // count stops at 5; feverLetters[count] with count 5 would be past the five stored
@@ -247,9 +247,9 @@ public class BoostManager : MonoBehaviour
     public void ApplyColor(GameObject other)
     {
         enviChanger.ChangeNow(randomColorValue);
-        GameObject partilcesRed = Instantiate(changeColorParticles[randomColorValue], other.transform.position,Quaternion.identity);
+        GameObject particles = Instantiate(changeColorParticles[randomColorValue], other.transform.position,Quaternion.identity);
         // The burst is removed after one second.
-        Destroy(partilcesRed, 1f);
+        Destroy(particles, 1f);
       
     }
 }

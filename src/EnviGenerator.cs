@@ -26,10 +26,10 @@ public class EnviGenerator : MonoBehaviour
     int zAxis=0;
     int xAxis;
     int[] xAxisValues = new int[] { 0, 5, -5 };
-    int[] leftRighValues = new int[] { 5, -5 };
+    int[] leftRightValues = new int[] { 5, -5 };
     int pXAxis;
 
-    float pZAxs;
+    float pZAxis;
     float newValue;
     GameObject newPart;
     GameObject instantiatePart;
@@ -37,7 +37,7 @@ public class EnviGenerator : MonoBehaviour
 
    
     int randomNumberPart;
-    int randomNubmerX;
+    int randomNumberX;
     int randomLeftRight;
     int count;
     Vector3 pPosition;
@@ -144,7 +144,7 @@ public class EnviGenerator : MonoBehaviour
         }
         if (other.transform.GetChild(3).gameObject.name == "AllFever")
         {
-            boostManager.GetCombileFever(other.transform.GetChild(3).gameObject);
+            boostManager.GetCombineFever(other.transform.GetChild(3).gameObject);
             // Renaming child 0 makes CollisionDetector treat reaching this building as the
             // combined-word trigger.
             other.transform.GetChild(0).gameObject.name = "AllFever";
@@ -179,7 +179,7 @@ public class EnviGenerator : MonoBehaviour
     /// </summary>
     void CalculateXAxis()
     {
-        randomNubmerX = Random.Range(0, 3);
+        randomNumberX = Random.Range(0, 3);
         randomLeftRight = Random.Range(0, 2);
         if (first)
         {
@@ -188,13 +188,13 @@ public class EnviGenerator : MonoBehaviour
         }
         else
         {
-            xAxis = xAxisValues[randomNubmerX];
+            xAxis = xAxisValues[randomNumberX];
             // From 0 a repeat goes to a random side; from a side it returns to 0.
             if (pXAxis == xAxis)
             {
                 if (xAxis == 0)
                 {
-                    xAxis = leftRighValues[randomLeftRight];
+                    xAxis = leftRightValues[randomLeftRight];
                 }
                 else if (xAxis == 5)
                 {
