@@ -88,7 +88,7 @@ public class EnviGenerator : MonoBehaviour
         // centre lane.
         if (first)
         {
-            // Z advances by the previous piece's partNumber plus this one's plus the gap EdgValue,
+            // Z advances by the previous piece's partNumber plus this one's plus the gap EdgeValue,
             // e.g. 0 + 10 + 12 + 1.5 puts it at 23.5 when the last piece was at 10 with partNumber
             // 12.
             newValue = zAxis + pPosition.z + tempList[0].GetComponent<EnvironmentPart>().partNumber;
@@ -97,7 +97,7 @@ public class EnviGenerator : MonoBehaviour
         {
             newValue = zAxis + pPosition.z + tempList[randomNumberPart].GetComponent<EnvironmentPart>().partNumber;
         }
-        generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgValue));
+        generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgeValue));
         newPart = Instantiate(instantiatePart, generatePosition, Quaternion.identity);
         workingParts.Add(newPart);
         CommonObjects(newPart);
@@ -160,7 +160,7 @@ public class EnviGenerator : MonoBehaviour
             CalculateXAxis();
 
             newValue = zAxis + pPosition.z + workingParts[count].GetComponent<EnvironmentPart>().partNumber;
-            generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgValue));
+            generatePosition = new Vector3(xAxis, 0, (newValue + Preferences.Instance.EdgeValue));
             workingParts[count].transform.position = generatePosition;
             player.AddLeftRightValueToList((int)workingParts[count].gameObject.transform.position.x);
             pPosition = workingParts[count].transform.position;
@@ -223,7 +223,7 @@ public class EnviGenerator : MonoBehaviour
         {
             sideObject = true;
             // Placed in the opposite outer lane, at the same z as the current piece.
-            GameObject newInstance = Instantiate(sidePart, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
+            GameObject newInstance = Instantiate(sidePart, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgeValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             sideBuilding = newInstance;
             // Asks the next Generate to add one optional building too.
@@ -232,7 +232,7 @@ public class EnviGenerator : MonoBehaviour
         else if (xAxis == -5)
         {
             sideObject = true;
-            GameObject newInstance = Instantiate(sidePart, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
+            GameObject newInstance = Instantiate(sidePart, new Vector3(5, 0, (newValue + Preferences.Instance.EdgeValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             sideBuilding = newInstance;
             optionalCount = 1;
@@ -243,7 +243,7 @@ public class EnviGenerator : MonoBehaviour
     {
         int tempAxis = xAxis;
         // Sits 5 units past the newest piece's z.
-        float tempZaxis = (newValue + Preferences.Instance.EdgValue) + 5;
+        float tempZaxis = (newValue + Preferences.Instance.EdgeValue) + 5;
         if (tempAxis == 0)
         {
             // With x 0, the check adds partNumber and matches only when it equals exactly 5 or -5.
@@ -277,7 +277,7 @@ public class EnviGenerator : MonoBehaviour
             return;
         else if (xAxis == -5)
         {
-            GameObject newInstance = Instantiate(building, new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
+            GameObject newInstance = Instantiate(building, new Vector3(5, 0, (newValue + Preferences.Instance.EdgeValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             optionalBuilding = newInstance;
             newInstance.transform.GetChild(0).tag = "Optional";
@@ -285,7 +285,7 @@ public class EnviGenerator : MonoBehaviour
         }
         else if (xAxis == 5)
         {
-            GameObject newInstance = Instantiate(building, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue)), Quaternion.identity);
+            GameObject newInstance = Instantiate(building, new Vector3(-5, 0, (newValue + Preferences.Instance.EdgeValue)), Quaternion.identity);
             newInstance.transform.parent = gameObject.transform;
             optionalBuilding = newInstance;
             newInstance.transform.GetChild(0).tag = "Optional";
@@ -302,20 +302,20 @@ public class EnviGenerator : MonoBehaviour
             tempAxis += workingParts[count].GetComponent<EnvironmentPart>().partNumber;
             if (tempAxis == 5)
             {
-                optionalBuilding.transform.position = new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue));
+                optionalBuilding.transform.position = new Vector3(-5, 0, (newValue + Preferences.Instance.EdgeValue));
             }
             else if (tempAxis == -5)
             {
-                optionalBuilding.transform.position = new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue));
+                optionalBuilding.transform.position = new Vector3(5, 0, (newValue + Preferences.Instance.EdgeValue));
             }
         }
         else if (tempAxis == 5)
         {
-            optionalBuilding.transform.position = new Vector3(-5, 0, (newValue + Preferences.Instance.EdgValue));
+            optionalBuilding.transform.position = new Vector3(-5, 0, (newValue + Preferences.Instance.EdgeValue));
         }
         else if (tempAxis == -5)
         {
-            optionalBuilding.transform.position = new Vector3(5, 0, (newValue + Preferences.Instance.EdgValue));
+            optionalBuilding.transform.position = new Vector3(5, 0, (newValue + Preferences.Instance.EdgeValue));
         }
     }
 }

@@ -47,8 +47,8 @@ public class GameManager : MonoBehaviour
             AudioListener.pause = true;
         }
 
-        // Vibraion follows the same rule: the first child is shown only when it is 1.
-        if (Preferences.Instance.Vibraion == 0)
+        // Vibration follows the same rule: the first child is shown only when it is 1.
+        if (Preferences.Instance.Vibration == 0)
         {
             btnVibration.transform.GetChild(0).gameObject.SetActive(false);
         }
@@ -190,15 +190,15 @@ public class GameManager : MonoBehaviour
 
     public void VibrationOnOff()
     {
-        if(Preferences.Instance.Vibraion == 1 )
+        if(Preferences.Instance.Vibration == 1 )
         {
             
             btnVibration.transform.GetChild(0).gameObject.SetActive(false);
-            Preferences.Instance.Vibraion = 0;
+            Preferences.Instance.Vibration = 0;
         }
         else 
         {
-            Preferences.Instance.Vibraion = 1;
+            Preferences.Instance.Vibration = 1;
             btnVibration.transform.GetChild(0).gameObject.SetActive(true);
         }
     }

@@ -20,7 +20,7 @@ public class LevelManager : MonoBehaviour
     [Header("Speed complextiy calculations")]
     float playerSpeed;
     float envInstantiatedSpeed;
-    float edgAddValue;
+    float edgeAddValue;
     float addedValue;
     GameObject myPlayer;
 
@@ -44,19 +44,19 @@ public class LevelManager : MonoBehaviour
 
     }
 
-    void EdgComplexity()
+    void EdgeComplexity()
     {
-        if (Preferences.Instance.EdgValue < 6)
+        if (Preferences.Instance.EdgeValue < 6)
         {
             // Adds 0.09 per level with totalEdgeLength 3: 3 * 10% = 0.3, then 30% of that; growth
-            // stops once EdgValue reaches 6.
-            edgAddValue = (totalEdgeLength * 10) / 100;
-            float edgComplexityValue = ((edgAddValue) * 30) / 100;
-            Preferences.Instance.EdgValue += edgComplexityValue;
+            // stops once EdgeValue reaches 6.
+            edgeAddValue = (totalEdgeLength * 10) / 100;
+            float edgeComplexityValue = ((edgeAddValue) * 30) / 100;
+            Preferences.Instance.EdgeValue += edgeComplexityValue;
         }
     }
 
-    void ChangeMateral()
+    void ChangeMaterial()
     {
         Preferences.Instance.MatCount++;
         if (Preferences.Instance.MatCount == FindObjectOfType<EnvironmentChanger>().textureMat.Length)
@@ -72,14 +72,13 @@ public class LevelManager : MonoBehaviour
         if (playerSpeed >= Preferences.Instance.CurrentSpeed && playerSpeed <= 40)
         {
             addedValue = playerSpeed - Preferences.Instance.CurrentSpeed;
-            float hundredPercent = ((addedValue) / playerSpeed) * 100;
             // Adds 2% of the gap to the player speed, e.g. speed 30, current 20: 20 + 0.2 = 20.2.
             float speedComplexityValue = (addedValue * 2) / 100;
             Preferences.Instance.CurrentSpeed += speedComplexityValue;
         }
 
     }
-    void CalculateDistanceCoplexity()
+    void CalculateDistanceComplexity()
     {
 
         // Integer maths, so growth is 2% rounded down: 132 adds 2, and a distance below 50 adds
@@ -104,14 +103,14 @@ public class LevelManager : MonoBehaviour
         // The level shown as passed is read before the increment; all later changes apply to the
         // next level.
         Preferences.Instance.Level++;
-        CalculateDistanceCoplexity();
+        CalculateDistanceComplexity();
         SpeedComplexity();
-        EdgComplexity();
+        EdgeComplexity();
         EnvironmentComplexity();
-        ChangeMateral();
+        ChangeMaterial();
         boostManager.FinishBoost();
         Preferences.Instance.CurrentDistance = addDistance;
-        cameraMovement.transform.transform.GetChild(1).gameObject.SetActive(true);
+        cameraMovement.transform.GetChild(1).gameObject.SetActive(true);
         Preferences.Instance.BuildingType++;
         levelComplete.SetActive(true);
         // BuildingType cycles 0 to 9, moving through the three building sets in EnviGenerator.
@@ -119,7 +118,7 @@ public class LevelManager : MonoBehaviour
         {
             Preferences.Instance.BuildingType = 0;
         }
-        txtHigiestScore.text = ("BEST " + Preferences.Instance.HighDistance).ToString();
+        txtHigiestScore.text = "BEST " + Preferences.Instance.HighDistance;
         txtCurrentDistance.text = Preferences.Instance.CurrentDistance.ToString();
         ZalrefenSdk.Instance.ShowSequence(0);
         print("Calling ads");

@@ -151,7 +151,7 @@ public class Preferences : MonoBehaviour {
 		 }
 	 }
 
-	 public float EdgValue
+	 public float EdgeValue
 	 {
 		 get { return _edgeValue; }
 		 set
@@ -235,7 +235,7 @@ public class Preferences : MonoBehaviour {
 			 Save();
 		 }
 	 }
-	 public int Vibraion
+	 public int Vibration
 	 {
 		 get { return _vibration; }
 		 set

@@ -22,7 +22,7 @@ public class EndTests : GameTest
         Assert.Equal(2, Preferences.Instance.Level);
         Assert.Equal(134, Preferences.Instance.CoverDistance);
         Assert.InRange(Preferences.Instance.CurrentSpeed, 15.001f, 15.1f);
-        Assert.Equal(1.59f, Preferences.Instance.EdgValue, 3);
+        Assert.Equal(1.59f, Preferences.Instance.EdgeValue, 3);
         Assert.Equal(6, Preferences.Instance.ComplexityCount);
         Assert.Equal(2, Preferences.Instance.BuildingType);
         Assert.Contains("interstitial", log.ToString());

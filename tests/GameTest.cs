@@ -48,7 +48,7 @@ public abstract class GameTest : IDisposable
     {
         Preferences.Instance.SaveValue = 1;
         Preferences.Instance.CurrentSpeed = 15;
-        Preferences.Instance.EdgValue = 1.5f;
+        Preferences.Instance.EdgeValue = 1.5f;
         Preferences.Instance.CoverDistance = 5000;
     }
 

@@ -29,12 +29,12 @@ public class MenuTests : GameTest
         Load();
         gm = Find<GameManager>();
         Assert.True(AudioListener.pause && gm.btnSound.transform.GetChild(0).gameObject.activeSelf);
-        Assert.Equal(1, Preferences.Instance.Vibraion);
+        Assert.Equal(1, Preferences.Instance.Vibration);
         GamePlayScene.Click("Settings");
         Wait(0.4f);
         Assert.True(GamePlayScene.Click("Sound") && GamePlayScene.Click("Vibration"));
         Assert.False(AudioListener.pause || gm.btnVibration.transform.GetChild(0).gameObject.activeSelf);
-        Assert.Equal(0, Preferences.Instance.Sound + Preferences.Instance.Vibraion);
+        Assert.Equal(0, Preferences.Instance.Sound + Preferences.Instance.Vibration);
     }
 
     [Fact]

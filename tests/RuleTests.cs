@@ -8,14 +8,14 @@ public class RuleTests : GameTest
     public void LevelProgressionStopsAtItsCapsAndWraps()
     {
         Load();
-        Preferences.Instance.EdgValue = 6;
+        Preferences.Instance.EdgeValue = 6;
         Preferences.Instance.ComplexityCount = 31;
         Preferences.Instance.BuildingType = 9;
         Preferences.Instance.MatCount = 7;
         Preferences.Instance.CoverDistance = 49;
         Player.speed = 41;
         Find<LevelManager>().LevelComplete(100);
-        Assert.Equal(6, Preferences.Instance.EdgValue);
+        Assert.Equal(6, Preferences.Instance.EdgeValue);
         Assert.Equal(31, Preferences.Instance.ComplexityCount);
         Assert.Equal(0, Preferences.Instance.BuildingType);
         Assert.Equal(0, Preferences.Instance.MatCount);
