@@ -17,7 +17,7 @@ public class CollisionDetector : MonoBehaviour
         if (other.tag == "Building")
         {
             generator.Repositioning();
-            other.GetComponentInParent<EnvironmentPart>().ResiseColorObjects();
+            other.GetComponentInParent<EnvironmentPart>().ResizeColorObjects();
             if (other.name == "AllFever")
             {
                 // combineFever is never cleared here, so the combined word shows at most once per
@@ -42,12 +42,12 @@ public class CollisionDetector : MonoBehaviour
         else if(other.tag== "SideBuilding")
         {
             generator.RepositionSideBuilding();
-            other.GetComponentInParent<EnvironmentPart>().ResiseColorObjects();
+            other.GetComponentInParent<EnvironmentPart>().ResizeColorObjects();
         }
         else if (other.tag == "Optional")
         {
             generator.RepositionOptional();
-            other.GetComponentInParent<EnvironmentPart>().ResiseColorObjects();
+            other.GetComponentInParent<EnvironmentPart>().ResizeColorObjects();
         }
     }
    

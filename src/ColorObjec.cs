@@ -11,7 +11,7 @@ public class ColorObjec : MonoBehaviour
     public bool doResize = true;
     public void MakeLarge(int matNumber)
     {
-        // Disabling the collider keeps it from triggering again while shown; ResiseColorObjects
+        // Disabling the collider keeps it from triggering again while shown; ResizeColorObjects
         // turns it back on when recycled.
         GetComponent<BoxCollider>().enabled = false;
         transform.GetChild(0).gameObject.GetComponent<MeshRenderer>().enabled = true;

@@ -9,7 +9,7 @@ public class EnvironmentPart : MonoBehaviour
     /// Shrinks marked objects flat and hides their mesh, re-arming the collider so the piece can be
     /// coloured again after it is reused.
     /// </summary>
-    public void ResiseColorObjects()
+    public void ResizeColorObjects()
     {
         foreach(ColorObjec colorOne in colors)
         {
