@@ -103,10 +103,10 @@ public class GameManager : MonoBehaviour
         // Gravity and the MyPlayer script are switched on only here, which keeps the player still
         // while the level is built.
         myPlayer.GetComponent<Rigidbody>().useGravity = true;
-        myPlayer.GetComponent<MyPlayer>().enabled = true;
-        myPlayer.GetComponent<MyPlayer>().goSlow = true;
-        myPlayer.GetComponent<MyPlayer>().speed = 10;
-        myPlayer.GetComponent<MyPlayer>().rotationSpeed = 200;
+        myPlayer.enabled = true;
+        myPlayer.goSlow = true;
+        myPlayer.speed = 10;
+        myPlayer.rotationSpeed = 200;
         myPlayer.transform.GetChild(2).gameObject.SetActive(true);
 
     }
