@@ -367,6 +367,24 @@ public static class GamePlayScene
     }
 
     /// <summary>
+    /// Holds the key for one frame.
+    /// </summary>
+    public static void Press(KeyCode key)
+    {
+        Host.HoldKey(key);
+        Host.Step(FrameTime);
+    }
+
+    /// <summary>
+    /// Holds one touch in the given phase for one frame.
+    /// </summary>
+    public static void Touch(Vector2 position, TouchPhase phase)
+    {
+        Host.HoldTouch(position, phase);
+        Host.Step(FrameTime);
+    }
+
+    /// <summary>
     /// The roofs (lane, start z, end z) not yet behind the given z, nearest first.
     /// </summary>
     public static List<(int lane, float start, float end)> RoofsAhead(float z)

@@ -40,19 +40,13 @@ static class Program
             string command = words[0].ToLowerInvariant(), argument = words.Length > 1 ? words[1].Trim() : "";
             if (command == "quit") break;
             if (Keys.TryGetValue(command, out KeyCode key))
-            {
-                Host.HoldKey(key);
-                Host.Step(GamePlayScene.FrameTime);
-            }
+                GamePlayScene.Press(key);
             else if (command == "swipe" && Swipes.TryGetValue(argument.ToLowerInvariant(), out Vector2 move))
             {
                 Vector2 start = new Vector2(540, 900);
-                Host.HoldTouch(start, TouchPhase.Began);
-                Host.Step(GamePlayScene.FrameTime);
-                Host.HoldTouch(new Vector2(start.x + move.x, start.y + move.y), TouchPhase.Moved);
-                Host.Step(GamePlayScene.FrameTime);
-                Host.HoldTouch(new Vector2(start.x + move.x, start.y + move.y), TouchPhase.Ended);
-                Host.Step(GamePlayScene.FrameTime);
+                GamePlayScene.Touch(start, TouchPhase.Began);
+                GamePlayScene.Touch(new Vector2(start.x + move.x, start.y + move.y), TouchPhase.Moved);
+                GamePlayScene.Touch(new Vector2(start.x + move.x, start.y + move.y), TouchPhase.Ended);
             }
             else if (command == "click")
             {

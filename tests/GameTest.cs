@@ -74,14 +74,12 @@ public abstract class GameTest : IDisposable
 
     protected static void Press(KeyCode key)
     {
-        Host.HoldKey(key);
-        Host.Step(GamePlayScene.FrameTime);
+        GamePlayScene.Press(key);
     }
 
     protected static void Touch(Vector2 position, TouchPhase phase)
     {
-        Host.HoldTouch(position, phase);
-        Host.Step(GamePlayScene.FrameTime);
+        GamePlayScene.Touch(position, phase);
     }
 
     protected static bool RunUntil(Func<bool> done, float seconds)
